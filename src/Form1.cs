@@ -47,22 +47,22 @@ namespace DLL_für_Com_registrieren
                 return;
             
 
-            // Names are relative, so File.Exists resolves them against the current directory, not
-            // necessarily the folder of the EXE that the prompt mentions.
+            // Names are relative to the folder of the EXE that the prompt mentions, not to the
+            // current directory.
             string[] sZeilen = txtPreset.Text.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
             StringBuilder sbFiles = new StringBuilder();
             bool bRes = false;
             for (int i = 0; i < sZeilen.Length; i++)
             {
                 sZeilen[i] = sZeilen[i].Trim();
-                if (!File.Exists(sZeilen[i]))
+                if (!File.Exists(Path.Combine(Application.StartupPath, sZeilen[i])))
                 {
                     sbFiles.AppendLine(sZeilen[i]);
                     continue;
                 }
 
                 // Registration stops at the first failure; the remaining lines are not tried.
-                bRes = DLLRegistrieren(sZeilen[i], true, true);
+                bRes = DLLRegistrieren(Path.Combine(Application.StartupPath, sZeilen[i]), true, true);
                 if (!bRes)
                     break;
             }
@@ -108,6 +108,8 @@ namespace DLL_für_Com_registrieren
                 for ( int iInd = vArr.Length - 1 ; iInd >= 0 ; iInd--)
                 {
                     sPath = ToolLocationHelper.GetPathToDotNetFramework((TargetDotNetFrameworkVersion)vArr.GetValue(iInd));
+                    if (sPath == null)
+                        continue;
                     sRegasm = Path.Combine(sPath, "Regasm.exe");
                     if (File.Exists(sRegasm))
                         break;
@@ -129,10 +131,11 @@ namespace DLL_für_Com_registrieren
                 cProc.WaitForExit();
 
                 iRet = cProc.ExitCode;
+                cProc.Dispose();
 
-                // A non-zero exit is retried elevated through cmd with the runas verb. The exit
-                // code of that second run is not read, so iRet keeps the first failure and the
-                // error box below still appears.
+                // A non-zero exit is retried elevated through cmd with the runas verb; the exit
+                // code of that second run decides. If the elevation is declined, iRet keeps the
+                // first failure.
                 if ( iRet != 0)
                 {
                     cProc = new System.Diagnostics.Process();
@@ -143,8 +146,16 @@ namespace DLL_für_Com_registrieren
                     else cStartInfo.Arguments = "/k \"" + sRegasm + "\" \"" + sAssembly + "\" /u";
 
                     cProc.StartInfo = cStartInfo;
-                    cProc.Start();
-                    cProc.WaitForExit();
+                    try
+                    {
+                        cProc.Start();
+                        cProc.WaitForExit();
+                        iRet = cProc.ExitCode;
+                    }
+                    catch (System.ComponentModel.Win32Exception)
+                    {
+                    }
+                    cProc.Dispose();
                 }                  
             }
             else
@@ -173,7 +184,7 @@ namespace DLL_für_Com_registrieren
             for (int i = 0; i < sZeilen.Length; i++)
             {
                 sZeilen[i] = sZeilen[i].Trim();
-                if (!File.Exists(sZeilen[i]))
+                if (!File.Exists(Path.Combine(Application.StartupPath, sZeilen[i])))
                 {   
                     continue;
                 }

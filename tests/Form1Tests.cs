@@ -8,11 +8,13 @@ using Xunit;
 
 namespace DLL_für_Com_registrieren.Tests
 {
-    // Runs the real Form1 in a fresh working directory; needs the stand-ins of setup.sh and a display.
+    // Runs the real Form1 in a fresh working directory that is not the EXE's folder; needs the
+    // stand-ins of setup.sh and a display.
     public class Form1Tests : IDisposable
     {
         private readonly string sOldDir = Directory.GetCurrentDirectory();
         private readonly string sDir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private readonly List<string> lNetDlls = new List<string>();
         private readonly List<string> lBoxes = new List<string>();
         private readonly Form1 cForm = new Form1();
 
@@ -25,15 +27,25 @@ namespace DLL_für_Com_registrieren.Tests
         public void Dispose()
         {
             cForm.Dispose();
+            lNetDlls.ForEach(File.Delete);
             Directory.SetCurrentDirectory(sOldDir);
             Directory.Delete(sDir, true);
         }
 
-        // Copies the program's own assembly, a .NET assembly, under the given name.
+        // Copies the program's own assembly, a .NET assembly, under the given name next to the EXE.
         private string NetDll(string sName)
         {
-            File.Copy(typeof(Form1).Assembly.Location, sName);
-            return Path.Combine(sDir, sName);
+            lNetDlls.Add(Path.Combine(Application.StartupPath, sName));
+            File.Copy(typeof(Form1).Assembly.Location, lNetDlls.Last());
+            return lNetDlls.Last();
+        }
+
+        // Puts a cmd.exe into the working directory, where the retry finds it before the one on PATH.
+        private void Cmd(string sScript, string sMode)
+        {
+            File.WriteAllText("cmd.exe", "#!/bin/sh\n" + sScript + "\n");
+            System.Diagnostics.Process.Start("chmod", sMode + " cmd.exe").WaitForExit();
+            lBoxes.Clear();
         }
 
         // Runs aCall while a timer answers each MessageBox with its first button (OK) and notes
@@ -99,16 +111,24 @@ namespace DLL_für_Com_registrieren.Tests
         }
 
         [Fact]
-        public void Register_NoNetAssembly_RetriesThroughCmdThenFails()
+        public void Register_NoNetAssembly_RetryThroughCmdDecides()
         {
             File.WriteAllText("kein.dll", "keine Assembly");
-            // A cmd.exe in the working directory comes before the one on PATH: it notes its arguments.
-            File.WriteAllText("cmd.exe", "#!/bin/sh\necho \"$@\" > cmd.log\n");
-            System.Diagnostics.Process.Start("chmod", "+x cmd.exe").WaitForExit();
 
+            Cmd("echo \"$@\" > cmd.log; exit 7", "+x");
+            Assert.False(DLLRegistrieren(Path.Combine(sDir, "kein.dll"), true));
+            Assert.Equal(new[] { "Oh Shit: Beim registrieren ist ein Fehler aufgetreten. Regasm wurde mit: 7 beendet." }, lBoxes);
+            Assert.Matches("^/k /.*/Regasm.exe " + Path.Combine(sDir, "kein.dll") + " /tlb /codebase$", File.ReadAllText("cmd.log").Trim());
+
+            // The elevated retry succeeds.
+            Cmd("exit 0", "+x");
+            Assert.True(DLLRegistrieren(Path.Combine(sDir, "kein.dll"), true));
+            Assert.Equal(new[] { "OK: DLL erfolgreich registriert." }, lBoxes);
+
+            // The retry cannot start, as when the elevation is declined: the first failure stands.
+            Cmd("exit 0", "-x");
             Assert.False(DLLRegistrieren(Path.Combine(sDir, "kein.dll"), true));
             Assert.Equal(new[] { "Oh Shit: Beim registrieren ist ein Fehler aufgetreten. Regasm wurde mit: 100 beendet." }, lBoxes);
-            Assert.Matches("^/k /.*/Regasm.exe " + Path.Combine(sDir, "kein.dll") + " /tlb /codebase$", File.ReadAllText("cmd.log").Trim());
         }
 
         [Fact]
